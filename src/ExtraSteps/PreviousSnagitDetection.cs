@@ -7,7 +7,7 @@ namespace ExtraSteps
 {
     /// <summary>
     /// Silently removes the 13.x releases listed below. It succeeds when none of them is registered
-    /// or each removal exits cleanly.
+    /// or each removal succeeds.
     /// </summary>
     static class PreviousSnagitDetection
     {
@@ -79,7 +79,9 @@ namespace ExtraSteps
                     // Waiting keeps the removals one at a time, since Windows Installer runs only
                     // one installation at once.
                     uninstall.WaitForExit();
-                    if (uninstall.ExitCode != 0)
+                    // 3010 and 1641 are Windows Installer's success codes when a restart is
+                    // required or has been started.
+                    if (uninstall.ExitCode != 0 && uninstall.ExitCode != 3010 && uninstall.ExitCode != 1641)
                         return false;
                 }
             }
